@@ -1,0 +1,23 @@
+public partial class dryFilm
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.ScriptManager ScriptManager1;
+    protected global::menu menu1;
+    protected global::System.Web.UI.WebControls.TextBox part_number;
+    protected global::System.Web.UI.WebControls.TextBox description;
+    protected global::System.Web.UI.WebControls.TextBox vendor_part_number;
+    protected global::System.Web.UI.WebControls.TextBox vendor;
+    protected global::System.Web.UI.WebControls.TextBox manufacturer;
+    protected global::System.Web.UI.WebControls.TextBox location;
+    protected global::System.Web.UI.WebControls.TextBox thickness;
+    protected global::System.Web.UI.WebControls.TextBox length;
+    protected global::System.Web.UI.WebControls.TextBox width;
+    protected global::System.Web.UI.WebControls.TextBox signalCode;
+    protected global::System.Web.UI.WebControls.TextBox maf;
+    protected global::System.Web.UI.WebControls.CheckBox Iub1Check;
+    protected global::System.Web.UI.WebControls.CheckBox Iub3Check;
+    protected global::System.Web.UI.WebControls.CheckBox Iub4Check;
+    protected global::System.Web.UI.WebControls.CheckBox Iub5Check;
+    protected global::System.Web.UI.WebControls.CheckBox Iu2fCheck;
+    protected global::GridView_btn GridView_btn1;
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+
+public partial class stiffener : System.Web.UI.Page
+{
+    private DataTable getDataTable()
+    {
+        DataTable tmpDT = new DataTable();
+
+        using (SqlDB db = new SqlDB(System.Configuration.ConfigurationManager.ConnectionStrings["AISConn"].ToString()))
+        {
+            SqlCommand _command = new SqlCommand();
+            _command.CommandText = "AIS_stiffener_2";
+            _command.CommandType = CommandType.StoredProcedure;
+            // Text filters are trimmed, including the dimension and thickness boxes. An empty box
+            // is sent as an empty string.
+            _command.Parameters.AddWithValue("@item", part_number.Text.Trim());
+            _command.Parameters.AddWithValue("@vdpn", vendor_part_number.Text.Trim());
+            _command.Parameters.AddWithValue("@adth", adhThickness.Text.Trim());
+            _command.Parameters.AddWithValue("@dmtd", dimWidth.Text.Trim());
+            _command.Parameters.AddWithValue("@dmlg", dimLength.Text.Trim());
+            _command.Parameters.AddWithValue("@hal3", halogenFree.Text.Trim());
+            _command.Parameters.AddWithValue("@vdor", vendor.Text.Trim());
+            _command.Parameters.AddWithValue("@loca", location.Text.Trim());
+            _command.Parameters.AddWithValue("@mafr", manufacturer.Text.Trim());
+            _command.Parameters.AddWithValue("@csig", signalCode.Text.Trim());
+            _command.Parameters.AddWithValue("@mafa", maf.Text.Trim());
+            // A checkbox is sent as "Y" when ticked and as an empty string when not.
+            _command.Parameters.AddWithValue("@iub1", (Option1.Checked == true) ? "Y" : "");
+            _command.Parameters.AddWithValue("@iub3", (Option3.Checked == true) ? "Y" : "");
+            _command.Parameters.AddWithValue("@iub4", (Option4.Checked == true) ? "Y" : "");
+            _command.Parameters.AddWithValue("@iub5", (Option5.Checked == true) ? "Y" : "");
+            _command.Parameters.AddWithValue("@iu2f", (Option2F.Checked == true) ? "Y" : "");
+            _command.Parameters.AddWithValue("@dsca", description.Text.Trim());
+            // The grid control supplies the exact or loose matching flag.
+            _command.Parameters.AddWithValue("@isExact", GridView_btn1.isExact());
+            tmpDT = db.getDataTableWithCmd(ref _command);
+            _command.Dispose();
+        }
+        return tmpDT;
+    }
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!Page.IsPostBack) 
+        {
+            menu1.setMenu("ais");
+        }
+        // This is reattached on each request, because handlers and settings do not persist across
+        // postbacks.
+        GridView_btn1.config = System.Configuration.ConfigurationSettings.AppSettings["stiffener_field"].ToString();
+        GridView_btn1.downloadfile = "stiffener.xls";
+        GridView_btn1.getDT += new GridView_btn.getParentDT(getDataTable);
+    }
+}
