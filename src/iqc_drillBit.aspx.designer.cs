@@ -1,0 +1,12 @@
+public partial class iqc_drillBit
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    protected global::System.Web.UI.ScriptManager ScriptManager1;
+    protected global::menu menu1;
+    protected global::System.Web.UI.WebControls.TextBox vendor;
+    protected global::System.Web.UI.WebControls.TextBox manufacturer;
+    protected global::System.Web.UI.WebControls.TextBox vendor_part_number;
+    protected global::System.Web.UI.WebControls.TextBox diameter;
+    protected global::System.Web.UI.WebControls.TextBox location;
+    protected global::GridView_btn GridView_btn1;
+}
