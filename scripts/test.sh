@@ -12,7 +12,7 @@ until grep -q "is running at" "$log"; do
     sleep 1
 done
 for f in tests/data/*.sql; do
-    db=$(basename "$f" .sql)
+    db=$(basename "$f" .sql); db=${db%%-*}
     PGPASSWORD=ais psql -qX -v ON_ERROR_STOP=1 -h 127.0.0.1 -U ais -d "$db" -f "$f" >/dev/null || exit 1
 done
 for f in tests/data/*.ldif; do

@@ -46,6 +46,19 @@ public class Site
         return Html;
     }
 
+    /// <summary>
+    /// Opens a search page, fills its boxes (by control id; "on" checks a box), ticks exact match
+    /// when asked, clicks Search and returns the grid's rows.
+    /// </summary>
+    public List<string[]> Search(string page, Dictionary<string, string> boxes, bool exact = false)
+    {
+        Get(page);
+        var set = boxes.ToDictionary(kv => Name(kv.Key), kv => kv.Value);
+        if (exact) set[Name("excatMatch")] = "on";
+        PostBack(Name("Button1"), set);
+        return Rows();
+    }
+
     /// <summary>The name of the input whose id ends with <paramref name="id"/>.</summary>
     public string Name(string id) =>
         WebUtility.HtmlDecode(Regex.Match(Html, "<(?:input|select|textarea)[^>]*name=\"([^\"]*" + Regex.Escape(id) + ")\"").Groups[1].Value);
