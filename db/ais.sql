@@ -23,3 +23,195 @@ create or replace function ais_laminate_3(item text = '', vdor text = '', vdpn t
         'cutk', $11, 'cutr', $12, 'mafr', $13, 'loca', $14, 'mafa', $15, 'csig', $16, 'iub1', $17,
         'iub3', $18, 'iub4', $19, 'iub5', $20, 'iu2f', $21, 'dsca', $22), $23)
 $$;
+
+
+create table if not exists prepreg (item text, dsca text, vdor text, mafr text, vdpn text, atyp text,
+    rcpc text, lsdr text, dfil text, dwar text, hal3 text, loca text, csig text, mafa text, iub1 text,
+    iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_prepreg_3(item text = '', vdor text = '', vdpn text = '', dwar text = '',
+    atyp text = '', dfil text = '', rcpc text = '', lsdr text = '', hal3 text = '', mafr text = '',
+    loca text = '', csig text = '', mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '',
+    iub5 text = '', iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof prepreg language sql stable as $$
+    select * from prepreg t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdor', $2,
+        'vdpn', $3, 'dwar', $4, 'atyp', $5, 'dfil', $6, 'rcpc', $7, 'lsdr', $8, 'hal3', $9, 'mafr', $10,
+        'loca', $11, 'csig', $12, 'mafa', $13, 'iub1', $14, 'iub3', $15, 'iub4', $16, 'iub5', $17,
+        'iu2f', $18, 'dsca', $19), $20)
+$$;
+
+create table if not exists rcc (item text, dsca text, vdor text, mafr text, vdpn text, dlen text,
+    dwid text, plyu text, hal3 text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text,
+    iub5 text, iu2f text);
+create or replace function ais_rcc_3(item text = '', vdor text = '', vdpn text = '', dlen text = '',
+    dwid text = '', hal3 text = '', plyu text = '', mafr text = '', loca text = '', csig text = '',
+    mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '',
+    dsca text = '', isexact boolean = false) returns setof rcc language sql stable as $$
+    select * from rcc t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdor', $2,
+        'vdpn', $3, 'dlen', $4, 'dwid', $5, 'hal3', $6, 'plyu', $7, 'mafr', $8, 'loca', $9, 'csig', $10,
+        'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15, 'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+create table if not exists adhesive (item text, dsca text, vdor text, mafr text, vdpn text, dthi text,
+    dmmd text, dmtd text, hal3 text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text,
+    iub5 text, iu2f text);
+create or replace function ais_adhesive_2(item text = '', mafr text = '', mafa text = '', vdpn text = '',
+    dthi text = '', dmtd text = '', dmmd text = '', hal3 text = '', vdor text = '', loca text = '',
+    csig text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '',
+    dsca text = '', isexact boolean = false) returns setof adhesive language sql stable as $$
+    select * from adhesive t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'mafr', $2,
+        'mafa', $3, 'vdpn', $4, 'dthi', $5, 'dmtd', $6, 'dmmd', $7, 'hal3', $8, 'vdor', $9, 'loca', $10,
+        'csig', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15, 'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+create table if not exists board (item text, dsca text, mats text, vdor text, mafr text, dthi text,
+    dlen text, dwid text, itgp text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text,
+    iub5 text, iu2f text);
+create or replace function ais_board_2(item text = '', mats text = '', vdor text = '', dthi text = '',
+    dlen text = '', dwid text = '', mafr text = '', loca text = '', csig text = '', itgp text = '',
+    mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '',
+    dsca text = '', isexact boolean = false) returns setof board language sql stable as $$
+    select * from board t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'mats', $2,
+        'vdor', $3, 'dthi', $4, 'dlen', $5, 'dwid', $6, 'mafr', $7, 'loca', $8, 'csig', $9, 'itgp', $10,
+        'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15, 'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+create table if not exists chemical (item text, dsca text, vdor text, mafr text, hade text, itgp text,
+    loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_chemical_2(item text = '', vdor text = '', hade text = '', mafr text = '',
+    loca text = '', csig text = '', itgp text = '', mafa text = '', iub1 text = '', iub3 text = '',
+    iub4 text = '', iub5 text = '', iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof chemical language sql stable as $$
+    select * from chemical t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdor', $2,
+        'hade', $3, 'mafr', $4, 'loca', $5, 'csig', $6, 'itgp', $7, 'mafa', $8, 'iub1', $9, 'iub3', $10,
+        'iub4', $11, 'iub5', $12, 'iu2f', $13, 'dsca', $14), $15)
+$$;
+
+create table if not exists coin (item text, dsca text, vdor text, mafr text, loca text, csig text,
+    mafa text, iub1 text, iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_coin_2(item text = '', vdor text = '', mafr text = '', loca text = '',
+    mafa text = '', csig text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '',
+    iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof coin language sql stable as $$
+    select * from coin t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdor', $2,
+        'mafr', $3, 'loca', $4, 'mafa', $5, 'csig', $6, 'iub1', $7, 'iub3', $8, 'iub4', $9, 'iub5', $10,
+        'iu2f', $11, 'dsca', $12), $13)
+$$;
+
+create table if not exists copperFoil (item text, dsca text, vdor text, mafr text, vdpn text, oztk text,
+    dlen text, dwid text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text,
+    iu2f text);
+create or replace function ais_copperfoil_2(item text = '', oztk text = '', vdor text = '',
+    dlen text = '', dwid text = '', mafr text = '', loca text = '', csig text = '', mafa text = '',
+    iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '', dsca text = '',
+    vdpn text = '', isexact boolean = false) returns setof copperFoil language sql stable as $$
+    select * from copperFoil t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'oztk', $2,
+        'vdor', $3, 'dlen', $4, 'dwid', $5, 'mafr', $6, 'loca', $7, 'csig', $8, 'mafa', $9, 'iub1', $10,
+        'iub3', $11, 'iub4', $12, 'iub5', $13, 'iu2f', $14, 'dsca', $15, 'vdpn', $16), $17)
+$$;
+
+create table if not exists coverLay (item text, dsca text, vdor text, mafr text, vdpn text, dthi text,
+    dmmd text, dmtd text, hal3 text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text,
+    iub5 text, iu2f text);
+create or replace function ais_converlay_2(item text = '', vdor text = '', mafr text = '',
+    loca text = '', csig text = '', dthi text = '', vdpn text = '', dmmd text = '', dmtd text = '',
+    hal3 text = '', mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '',
+    iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof coverLay language sql stable as $$
+    select * from coverLay t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdor', $2,
+        'mafr', $3, 'loca', $4, 'csig', $5, 'dthi', $6, 'vdpn', $7, 'dmmd', $8, 'dmtd', $9, 'hal3', $10,
+        'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15, 'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+create table if not exists dryFilm (item text, dsca text, vdor text, mafr text, vdpn text, dthi text,
+    dlen text, dwid text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text,
+    iu2f text);
+create or replace function ais_dryfilm_2(item text = '', vdpn text = '', vdor text = '', dthi text = '',
+    dlen text = '', dwid text = '', mafr text = '', loca text = '', csig text = '', mafa text = '',
+    iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof dryFilm language sql stable as $$
+    select * from dryFilm t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdpn', $2,
+        'vdor', $3, 'dthi', $4, 'dlen', $5, 'dwid', $6, 'mafr', $7, 'loca', $8, 'csig', $9, 'mafa', $10,
+        'iub1', $11, 'iub3', $12, 'iub4', $13, 'iub5', $14, 'iu2f', $15, 'dsca', $16), $17)
+$$;
+
+create table if not exists fccl (item text, dsca text, vdor text, mafr text, vdpn text, plyu text,
+    hal3 text, dmmd text, dmtd text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text,
+    iub5 text, iu2f text);
+create or replace function ais_fccl_2(item text = '', vdor text = '', mafr text = '', loca text = '',
+    csig text = '', plyu text = '', vdpn text = '', hal3 text = '', dmtd text = '', dmmd text = '',
+    mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '',
+    dsca text = '', isexact boolean = false) returns setof fccl language sql stable as $$
+    select * from fccl t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'vdor', $2,
+        'mafr', $3, 'loca', $4, 'csig', $5, 'plyu', $6, 'vdpn', $7, 'hal3', $8, 'dmtd', $9, 'dmmd', $10,
+        'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15, 'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+-- per page, named like its "<table>_field" setting, and the function its code-behind calls.
+-- PostgreSQL folds the camel-case names (vendorPN, @vendorPN) to lower case.
+
+create table if not exists databank_laminate (vendor text, manufacturer text, vendorPN text,
+    coreThickness text, construction text, hf text, location text);
+create or replace function databank_laminate_2(vendor text = '', manufacturer text = '',
+    vendorPN text = '', coreThickness text = '', construction text = '', hf text = '',
+    location text = '',
+    isExact boolean = false) returns setof databank_laminate language sql stable as $$
+    select * from databank_laminate t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'vendorpn', $3, 'corethickness', $4, 'construction', $5, 'hf', $6,
+        'location', $7), $8)
+$$;
+
+create table if not exists databank_prepreg (vendor text, manufacturer text, vendorPN text, rc text,
+    type text, hf text, location text);
+create or replace function databank_prepreg_2(vendor text = '', manufacturer text = '',
+    vendorPN text = '', rc text = '', type text = '', hf text = '', location text = '',
+    isExact boolean = false) returns setof databank_prepreg language sql stable as $$
+    select * from databank_prepreg t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'vendorpn', $3, 'rc', $4, 'type', $5, 'hf', $6, 'location', $7), $8)
+$$;
+
+create table if not exists databank_rcc (vendor text, manufacturer text, vendorPN text, plyup text,
+    hf text, location text);
+create or replace function databank_rcc_2(vendor text = '', manufacturer text = '',
+    vendorPN text = '', plyup text = '', hf text = '', location text = '',
+    isExact boolean = false) returns setof databank_rcc language sql stable as $$
+    select * from databank_rcc t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'vendorpn', $3, 'plyup', $4, 'hf', $5, 'location', $6), $7)
+$$;
+
+create table if not exists iqc_ccl (vendor text, manufacturer text, copperTreatment text,
+    location text);
+create or replace function iqc_ccl_2(vendor text = '', manufacturer text = '',
+    copperTreatment text = '', location text = '',
+    isExact boolean = false) returns setof iqc_ccl language sql stable as $$
+    select * from iqc_ccl t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'coppertreatment', $3, 'location', $4), $5)
+$$;
+
+create table if not exists iqc_prepreg (vendor text, manufacturer text, vendorPN text, rc text,
+    type text, location text);
+create or replace function iqc_prepreg_2(vendor text = '', manufacturer text = '',
+    vendorPN text = '', rc text = '', type text = '', location text = '',
+    isExact boolean = false) returns setof iqc_prepreg language sql stable as $$
+    select * from iqc_prepreg t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'vendorpn', $3, 'rc', $4, 'type', $5, 'location', $6), $7)
+$$;
+
+-- The last five columns are shown for reference only (the page's remark says so); not filters.
+create table if not exists iqc_rcc (vendor text, manufacturer text, vendorPN text, plyup text,
+    location text, cfAreaWeight text, cfTensileStrength text, cfElongation text, vc text,
+    cfPeelStrength text);
+create or replace function iqc_rcc_2(vendor text = '', manufacturer text = '', vendorPN text = '',
+    plyup text = '', location text = '',
+    isExact boolean = false) returns setof iqc_rcc language sql stable as $$
+    select * from iqc_rcc t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'vendorpn', $3, 'plyup', $4, 'location', $5), $6)
+$$;
+
+create table if not exists iqc_drillbit (vendor text, manufacturer text, vendorPN text,
+    diameter text, location text);
+create or replace function iqc_drillbit_2(vendor text = '', manufacturer text = '',
+    vendorPN text = '', diameter text = '', location text = '',
+    isExact boolean = false) returns setof iqc_drillbit language sql stable as $$
+    select * from iqc_drillbit t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
+        'manufacturer', $2, 'vendorpn', $3, 'diameter', $4, 'location', $5), $6)
+$$;

@@ -30,7 +30,7 @@ psql_pg() { runuser -u postgres -- psql -qtAX "$@"; }
 for db in ais sqm; do
     [ "$(psql_pg -c "select 1 from pg_database where datname = '$db'")" = 1 ] ||
         psql_pg -c "create database $db owner ais"
-    PGPASSWORD=ais psql -qX -v ON_ERROR_STOP=1 -h 127.0.0.1 -U ais -d "$db" -f "db/$db.sql" >/dev/null
+    PGPASSWORD=ais PGOPTIONS="-c client_min_messages=warning" psql -qX -v ON_ERROR_STOP=1 -h 127.0.0.1 -U ais -d "$db" -f "db/$db.sql" >/dev/null
 done
 
 # slapd, the stand-in for the regions' directory servers, on 127.0.0.1:3890.

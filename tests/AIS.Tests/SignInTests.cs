@@ -2,7 +2,7 @@ namespace AIS.Tests;
 
 public class SignInTests
 {
-    static Site SignIn(string user, string password, string region = "asiaCheck")
+    internal static Site SignIn(string user, string password, string region = "asiaCheck")
     {
         var site = new Site();
         site.Get("login.aspx");

@@ -92,6 +92,7 @@ public class Site
     {
         var table = Regex.Match(Html, "<table[^>]*id=\"[^\"]*" + id + "\"[^>]*>(.*?)</table>", RegexOptions.Singleline).Groups[1].Value;
         return Regex.Matches(table, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline)
+            .Where(r => !r.Groups[1].Value.Contains("<table"))
             .Select(r => Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)
                 .Select(c => WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]*>", "")).Trim()).ToArray())
             .Where(c => c.Length > 1).ToList();

@@ -1,0 +1,23 @@
+<%@ Page Language="C#" Inherits="databank_laminate" %>
+<%@ Register Src="menu.ascx" TagName="menu" TagPrefix="uc" %>
+<%@ Register Src="GridView_btn.ascx" TagName="GridView_btn" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>AIS - Databank Laminate</title></head>
+<body>
+<form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
+<uc:menu ID="menu1" runat="server" />
+<table>
+    <tr><td>Vendor</td><td><asp:TextBox ID="vendor" runat="server" /></td>
+        <td>Manufacturer</td><td><asp:TextBox ID="manufacturer" runat="server" /></td>
+        <td>Vendor P/N</td><td><asp:TextBox ID="vendor_part_number" runat="server" /></td>
+        <td>Core Thickness</td><td><asp:TextBox ID="core_thickness" runat="server" /></td></tr>
+    <tr><td>Construction</td><td><asp:TextBox ID="Construction" runat="server" /></td>
+        <td>Halogen Free</td><td><asp:TextBox ID="halogen_free" runat="server" /></td>
+        <td>Location</td><td><asp:TextBox ID="location" runat="server" /></td></tr>
+</table>
+<uc:GridView_btn ID="GridView_btn1" runat="server" />
+</form>
+</body>
+</html>
