@@ -146,9 +146,6 @@ create or replace function ais_fccl_2(item text = '', vdor text = '', mafr text 
         'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15, 'iu2f', $16, 'dsca', $17), $18)
 $$;
 
--- per page, named like its "<table>_field" setting, and the function its code-behind calls.
--- PostgreSQL folds the camel-case names (vendorPN, @vendorPN) to lower case.
-
 create table if not exists databank_laminate (vendor text, manufacturer text, vendorPN text,
     coreThickness text, construction text, hf text, location text);
 create or replace function databank_laminate_2(vendor text = '', manufacturer text = '',
@@ -214,4 +211,136 @@ create or replace function iqc_drillbit_2(vendor text = '', manufacturer text = 
     isExact boolean = false) returns setof iqc_drillbit language sql stable as $$
     select * from iqc_drillbit t where ais_match(to_jsonb(t), jsonb_build_object('vendor', $1,
         'manufacturer', $2, 'vendorpn', $3, 'diameter', $4, 'location', $5), $6)
+$$;
+
+
+create table if not exists general (item text, dsca text, vdor text, mafr text, hal3 text,
+    itgp text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text,
+    iu2f text);
+create or replace function ais_general_2(item text = '', vdor text = '', mafr text = '',
+    loca text = '', csig text = '', hal3 text = '', itgp text = '', mafa text = '', iub1 text = '',
+    iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof general language sql stable as $$
+    select * from general t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdor', $2, 'mafr', $3, 'loca', $4, 'csig', $5, 'hal3', $6, 'itgp', $7, 'mafa', $8,
+        'iub1', $9, 'iub3', $10, 'iub4', $11, 'iub5', $12, 'iu2f', $13, 'dsca', $14), $15)
+$$;
+
+create table if not exists metal (item text, dsca text, vdor text, mafr text, loca text,
+    csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_metal_2(item text = '', vdor text = '', mafr text = '',
+    loca text = '', mafa text = '', csig text = '', iub1 text = '', iub3 text = '', iub4 text = '',
+    iub5 text = '', iu2f text = '', dsca text = '', isexact boolean = false) returns setof metal
+    language sql stable as $$
+    select * from metal t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdor', $2, 'mafr', $3, 'loca', $4, 'mafa', $5, 'csig', $6, 'iub1', $7, 'iub3', $8,
+        'iub4', $9, 'iub5', $10, 'iu2f', $11, 'dsca', $12), $13)
+$$;
+
+create table if not exists noninventory (item text, dsca text, vdor text, mafr text, mats text,
+    loca text, csig text);
+create or replace function ais_inventory_2(item text = '', vdor text = '', mafr text = '',
+    mats text = '', loca text = '', csig text = '', dsca text = '', isexact boolean = false) returns
+    setof noninventory language sql stable as $$
+    select * from noninventory t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdor', $2, 'mafr', $3, 'mats', $4, 'loca', $5, 'csig', $6, 'dsca', $7), $8)
+$$;
+
+create table if not exists packing (item text, dsca text, vdor text, mafr text, loca text,
+    csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_packing_2(item text = '', vdor text = '', mafr text = '',
+    loca text = '', csig text = '', mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '',
+    iub5 text = '', iu2f text = '', dsca text = '', isexact boolean = false) returns setof packing
+    language sql stable as $$
+    select * from packing t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdor', $2, 'mafr', $3, 'loca', $4, 'csig', $5, 'mafa', $6, 'iub1', $7, 'iub3', $8,
+        'iub4', $9, 'iub5', $10, 'iu2f', $11, 'dsca', $12), $13)
+$$;
+
+create table if not exists pcba_packing (item text, dsca text, vdor text, mafr text, loca text,
+    csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_pcba_packing_2(item text = '', vdor text = '', mafr text = '',
+    loca text = '', csig text = '', mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '',
+    iub5 text = '', iu2f text = '', dsca text = '', isexact boolean = false) returns setof
+    pcba_packing language sql stable as $$
+    select * from pcba_packing t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdor', $2, 'mafr', $3, 'loca', $4, 'csig', $5, 'mafa', $6, 'iub1', $7, 'iub3', $8,
+        'iub4', $9, 'iub5', $10, 'iu2f', $11, 'dsca', $12), $13)
+$$;
+
+create table if not exists productionconsumables (item text, dsca text, matg text, catg text,
+    satg text, satc text, size text, colr text, brnd text, mdel text, accd text, acde text,
+    csig text);
+create or replace function ais_productionconsumables_2(item text = '', dsca text = '',
+    matg text = '', catg text = '', satg text = '', satc text = '', size text = '', colr text = '',
+    brnd text = '', mdel text = '', accd text = '', acde text = '', csig text = '',
+    isexact boolean = false) returns setof productionconsumables language sql stable as $$
+    select * from productionconsumables t where ais_match(to_jsonb(t),
+        jsonb_build_object('item', $1, 'dsca', $2, 'matg', $3, 'catg', $4, 'satg', $5, 'satc', $6,
+        'size', $7, 'colr', $8, 'brnd', $9, 'mdel', $10, 'accd', $11, 'acde', $12, 'csig', $13),
+        $14)
+$$;
+
+create table if not exists shieldingfilm (item text, dsca text, vdpn text, adth text, dmtd text,
+    dmlg text, hal3 text, vdor text, mafr text, loca text, csig text, mafa text, iub1 text,
+    iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_sheildling_2(item text = '', vdpn text = '', adth text = '',
+    dmtd text = '', dmlg text = '', hal3 text = '', vdor text = '', loca text = '', mafr text = '',
+    csig text = '', mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '',
+    iu2f text = '', dsca text = '', isexact boolean = false) returns setof shieldingfilm language
+    sql stable as $$
+    select * from shieldingfilm t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdpn', $2, 'adth', $3, 'dmtd', $4, 'dmlg', $5, 'hal3', $6, 'vdor', $7, 'loca', $8,
+        'mafr', $9, 'csig', $10, 'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15,
+        'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+create table if not exists smd (item text, dsca text, mats text, catg text, cuno text,
+    cupn text, mafr text, mapn text, stat text, pkst text, scrp text, csig text, iu2f text);
+create or replace function ais_smd_2(item text = '', mats text = '', catg text = '',
+    cuno text = '', cupn text = '', mafr text = '', mapn text = '', stat text = '', pkst text = '',
+    scrp text = '', csig text = '', iu2f text = '', dsca text = '', isexact boolean = false) returns
+    setof smd language sql stable as $$
+    select * from smd t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'mats', $2,
+        'catg', $3, 'cuno', $4, 'cupn', $5, 'mafr', $6, 'mapn', $7, 'stat', $8, 'pkst', $9,
+        'scrp', $10, 'csig', $11, 'iu2f', $12, 'dsca', $13), $14)
+$$;
+
+create table if not exists smcm (item text, dsca text, mats text, vdor text, vdpn text,
+    mafr text, loca text, csig text, mafa text, iub1 text, iub3 text, iub4 text, iub5 text,
+    iu2f text);
+create or replace function ais_smcm_2(item text = '', mats text = '', vdor text = '',
+    vdpn text = '', mafr text = '', loca text = '', csig text = '', mafa text = '', iub1 text = '',
+    iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '', dsca text = '',
+    isexact boolean = false) returns setof smcm language sql stable as $$
+    select * from smcm t where ais_match(to_jsonb(t), jsonb_build_object('item', $1, 'mats', $2,
+        'vdor', $3, 'vdpn', $4, 'mafr', $5, 'loca', $6, 'csig', $7, 'mafa', $8, 'iub1', $9,
+        'iub3', $10, 'iub4', $11, 'iub5', $12, 'iu2f', $13, 'dsca', $14), $15)
+$$;
+
+create table if not exists stiffener (item text, dsca text, vdpn text, adth text, dmtd text,
+    dmlg text, hal3 text, vdor text, mafr text, loca text, csig text, mafa text, iub1 text,
+    iub3 text, iub4 text, iub5 text, iu2f text);
+create or replace function ais_stiffener_2(item text = '', vdpn text = '', adth text = '',
+    dmtd text = '', dmlg text = '', hal3 text = '', vdor text = '', loca text = '', mafr text = '',
+    csig text = '', mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '',
+    iu2f text = '', dsca text = '', isexact boolean = false) returns setof stiffener language sql
+    stable as $$
+    select * from stiffener t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'vdpn', $2, 'adth', $3, 'dmtd', $4, 'dmlg', $5, 'hal3', $6, 'vdor', $7, 'loca', $8,
+        'mafr', $9, 'csig', $10, 'mafa', $11, 'iub1', $12, 'iub3', $13, 'iub4', $14, 'iub5', $15,
+        'iu2f', $16, 'dsca', $17), $18)
+$$;
+
+create table if not exists tools (item text, dsca text, mats text, vdor text, vdpn text,
+    dfln text, ddia text, mafr text, loca text, csig text, mafa text, iub1 text, iub3 text,
+    iub4 text, iub5 text, iu2f text);
+create or replace function ais_tools_2(item text = '', mats text = '', vdor text = '',
+    vdpn text = '', dfln text = '', ddia text = '', mafr text = '', loca text = '', csig text = '',
+    mafa text = '', iub1 text = '', iub3 text = '', iub4 text = '', iub5 text = '', iu2f text = '',
+    dsca text = '', isexact boolean = false) returns setof tools language sql stable as $$
+    select * from tools t where ais_match(to_jsonb(t), jsonb_build_object('item', $1,
+        'mats', $2, 'vdor', $3, 'vdpn', $4, 'dfln', $5, 'ddia', $6, 'mafr', $7, 'loca', $8,
+        'csig', $9, 'mafa', $10, 'iub1', $11, 'iub3', $12, 'iub4', $13, 'iub5', $14, 'iu2f', $15,
+        'dsca', $16), $17)
 $$;
