@@ -344,3 +344,21 @@ create or replace function ais_tools_2(item text = '', mats text = '', vdor text
         'csig', $9, 'mafa', $10, 'iub1', $11, 'iub3', $12, 'iub4', $13, 'iub5', $14, 'iu2f', $15,
         'dsca', $16), $17)
 $$;
+
+-- Lookup services (filtering.asmx, rentaTo/filtering.asmx): the distinct values of column
+-- objectField of AIS table typeOfMaterial, all of them or those containing keyword (any case).
+-- Names are lower-cased, as SQL Server would match them whatever their case.
+create or replace function sp_ais_getselectitems(typeofmaterial text = '', objectfield text = '',
+    keyword text = '') returns table (value text) language plpgsql stable as $$
+begin
+    return query execute format('select distinct %I::text from %I where strpos(lower(%I::text), lower($1)) > 0'
+        || ' order by 1', lower(objectfield), lower(typeofmaterial), lower(objectfield)) using keyword;
+end
+$$;
+create or replace function sp_ais_getallselect(typeofmaterial text = '', objectfield text = '')
+returns table (value text) language plpgsql stable as $$
+begin
+    return query execute format('select distinct %I::text from %I where %I is not null order by 1',
+        lower(objectfield), lower(typeofmaterial), lower(objectfield));
+end
+$$;

@@ -1,0 +1,28 @@
+namespace AIS.Tests;
+
+public class CoATests
+{
+    [Theory]
+    [InlineData("CoA_laminate.aspx", "txLotNo", "lot-b", "L-100", "__doViewLaminateCoA('L-100','V1','R1','Acme')")]
+    [InlineData("CoA_prepreg.aspx", "vendor", "acme", "P-100", "__doViewPrepregCoA('P-100','V2','R3','Acme')")]
+    public void ListFindsRowAndViewOpensItsForm(string page, string box, string value, string pn, string onclick)
+    {
+        var site = new Site();
+        Assert.Equal([pn], site.Search(page, new() { [box] = value }).Select(r => r[1]));
+        Assert.Contains(onclick.Replace("'", "&#39;"), site.Html);
+    }
+
+    // Header, lots with their summed quantity, a specification value and a batch value.
+    [Theory]
+    [InlineData("CoA_Laminate_Form.aspx?Item=L-100&Vers=V1&UPRN=R1&Vendor=Acme", "MakerA", "LOT-A", "LOT-B", ">150<", ">=170", "176")]
+    [InlineData("CoA_prepreg_Form.aspx?Item=P-100&Vers=V2&UPRN=R3&Vendor=Acme", "MakerP", ">LOT-P<", ">7<", "no defects", "125")]
+    public void FormShowsEachSection(string url, params string[] expected)
+    {
+        var html = new Site().Get(url);
+        Assert.All(expected, s => Assert.Contains(s, html));
+    }
+
+    [Fact]
+    public void FormShowsSuperscript() =>
+        Assert.Contains("3x10<sup>8</sup>", new Site().Get("CoA_Laminate_Form.aspx?Item=L-100&Vers=V1&UPRN=R1&Vendor=A"));
+}
