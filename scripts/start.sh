@@ -38,8 +38,10 @@ if [ -f stubs/ldap/slapd.conf ]; then
     rm -rf /tmp/ais-ldap && mkdir -p /tmp/ais-ldap
     slapd -d 0 -f stubs/ldap/slapd.conf -h ldap://127.0.0.1:3890/ >/tmp/ais-ldap/slapd.log 2>&1 &
     pids+=($!)
-    until ldapsearch -x -H ldap://127.0.0.1:3890/ -b "" -s base >/dev/null 2>&1; do sleep 0.5; done
-    ldapadd -x -H ldap://127.0.0.1:3890/ -D cn=admin,dc=example -w admin -f stubs/ldap/base.ldif >/dev/null
+    for _ in $(seq 60); do
+        ldapadd -x -H ldap://127.0.0.1:3890/ -D cn=admin,dc=example -w admin -f stubs/ldap/base.ldif >/dev/null 2>&1 && break
+        sleep 0.5
+    done
 fi
 
 # The SQL Server replacement on 127.0.0.1:1433.
