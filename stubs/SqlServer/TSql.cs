@@ -93,8 +93,6 @@ static class TSql
                 if (num < 0 || !int.TryParse(t[num], out limit)) throw new TSqlException("top needs a number.");
                 i = t[n] == "(" ? Close(t, n, to) : num;
             }
-            else if ((Is(s, "dbo") || s == "\"dbo\"") && n > 0 && n < to && t[n] == ".")
-                i = n;
             else sb.Append(s);
         }
         return sb.ToString();
@@ -104,16 +102,7 @@ static class TSql
     {
         string x = Regex.Replace(type.ToLowerInvariant(), @"\s+", "");
         if (Regex.IsMatch(x, @"^n?varchar\(max\)$")) return "text";
-        x = Regex.Replace(x, @"^n(var)?char", "$1char");
-        return x switch
-        {
-            "datetime" or "datetime2" or "smalldatetime" => "timestamp",
-            "float" => "float8",
-            "bit" => "boolean",
-            "tinyint" => "smallint",
-            "money" => "numeric(19,4)",
-            _ => x,
-        };
+        return Regex.Replace(x, @"^n(var)?char", "$1char");
     }
 
     /// <summary>
