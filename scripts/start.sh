@@ -50,7 +50,10 @@ pids+=($!)
 
 # The site: fastcgi-mono-server4 behind nginx.
 mkdir -p /tmp/ais-nginx
-fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 >/tmp/ais-nginx/mono.log 2>&1 &
+# Mono's LDAP client ends its reader thread with an unhandled ObjectDisposedException when a
+# sign-in's connection is closed; the legacy policy keeps that thread's end from ending the site.
+sed 's#</configuration>#<legacyUnhandledExceptionPolicy enabled="1"/></configuration>#' /etc/mono/config >/tmp/ais-nginx/mono.config
+MONO_CONFIG=/tmp/ais-nginx/mono.config fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 >/tmp/ais-nginx/mono.log 2>&1 &
 pids+=($!)
 nginx -p "$root/" -c scripts/nginx.conf &
 pids+=($!)
