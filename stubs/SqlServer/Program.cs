@@ -281,7 +281,7 @@ sealed class Session
     };
 }
 
-/// <summary>Reads RPC parameters: names, TYPE_INFO and values of the types SqlClient sends.</summary>
+/// <summary>Reads RPC parameters: names, TYPE_INFO and values of the types the site sends (nvarchar, bit, int).</summary>
 sealed class Reader
 {
     readonly byte[] d;
@@ -298,49 +298,26 @@ sealed class Reader
         byte t = B();
         switch (t)
         {
-            case 0x26: case 0x68: case 0x6D: case 0x24: // INTN, BITN, FLTN, GUID: max length, then length + value
+            case 0x26: case 0x68: // INTN, BITN: max length, then length + value
+            {
                 B();
                 int n = B();
-                return n == 0 ? null : Fixed(t, Bytes(n));
-            case 0x30: return Fixed(0x26, Bytes(1));
-            case 0x32: return Fixed(0x68, Bytes(1));
-            case 0x34: return Fixed(0x26, Bytes(2));
-            case 0x38: return Fixed(0x26, Bytes(4));
-            case 0x7F: return Fixed(0x26, Bytes(8));
-            case 0x3B: return Fixed(0x6D, Bytes(4));
-            case 0x3E: return Fixed(0x6D, Bytes(8));
-            case 0x6A: case 0x6C: // DECIMALN/NUMERICN
-            {
-                B(); B(); int scale = B();
-                int len = B();
-                if (len == 0) return null;
-                byte sign = B();
-                var mag = new System.Numerics.BigInteger(Bytes(len - 1), isUnsigned: true);
-                var dec = (decimal)mag / (decimal)Math.Pow(10, scale);
-                return sign == 0 ? -dec : dec;
+                if (n == 0) return null;
+                var b = Bytes(n);
+                return t == 0x68 ? b[0] != 0 : n switch { 1 => (int)b[0], 2 => (int)BitConverter.ToInt16(b), 4 => BitConverter.ToInt32(b), _ => (object)BitConverter.ToInt64(b) };
             }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: // (n)(var)char, (var)binary
+            case 0xE7: case 0xEF: // NVARCHAR, NCHAR
             {
                 int max = U16();
-                bool text = t is 0xE7 or 0xEF or 0xA7 or 0xAF;
-                if (text) Pos += 5; // collation
+                Pos += 5; // collation
                 byte[] raw;
                 if (max == 0xFFFF) raw = Plp();
                 else { int len = U16(); raw = len == 0xFFFF ? null : Bytes(len); }
-                if (raw == null || !text) return raw;
-                return t is 0xE7 or 0xEF ? Encoding.Unicode.GetString(raw) : Encoding.Latin1.GetString(raw);
+                return raw == null ? null : Encoding.Unicode.GetString(raw);
             }
             default: throw new NotSupportedException($"Parameter type 0x{t:X2} is not supported by this stand-in.");
         }
     }
-
-    static object Fixed(byte t, byte[] b) => t switch
-    {
-        0x68 => b[0] != 0,
-        0x24 => new Guid(b),
-        0x6D => b.Length == 4 ? BitConverter.ToSingle(b) : BitConverter.ToDouble(b),
-        _ => b.Length switch { 1 => (int)b[0], 2 => (int)BitConverter.ToInt16(b), 4 => BitConverter.ToInt32(b), _ => (object)BitConverter.ToInt64(b) },
-    };
 
     byte[] Plp()
     {
