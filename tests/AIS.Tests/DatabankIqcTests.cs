@@ -15,6 +15,7 @@ public class DatabankIqcTests
     {
         var site = new Site();
         Assert.Equal(["Ace", "Cee"], site.Search(page, new() { [box] = value }).Select(r => r[0]));
+        Assert.Equal("utf-8", site.Last.Content.Headers.ContentType.CharSet);
         Assert.Contains("supplier didn’t provide this data", site.Html);
         Assert.DoesNotContain("shelf life", site.Html, StringComparison.OrdinalIgnoreCase);
     }
