@@ -140,16 +140,16 @@ public class CoA_Laminate_Form : System.Web.UI.Page
                 if (drBC.Read())
                 {
                     this.lblSupplier.Text = Server.HtmlEncode(Vendor);
-                    this.lblManufacturer.Text = Convert.ToString(drBC["#STVD"]);
-                    this.lblReportNumber.Text = Convert.ToString(drBC["#STSO"]); 
-                    this.lblMaterialPartNumber.Text = Convert.ToString(drBC["#STDN"]);
-                    this.lblDeliveryDate.Text = Convert.ToString(drBC["#STDT"]);
-                    this.lblMaterialsDescription.Text = Convert.ToString(drBC["#STDS"]); 
-                    this.lblPurchaseOrderNo.Text = Convert.ToString(drBC["#STPO"]); 
-                    this.lblManufacturingLocation.Text = Convert.ToString(drBC["#STLO"]);
-                    this.lblCopperFoilSupplier.Text = Convert.ToString(drBC["#VC"]);
-                    this.lblManufactureDate.Text = Convert.ToString(drBC["#STPD"]); 
-                    this.lblGlassFabricSupplier.Text = Convert.ToString(drBC["#VG"]);
+                    this.lblManufacturer.Text = Server.HtmlEncode(Convert.ToString(drBC["#STVD"]));
+                    this.lblReportNumber.Text = Server.HtmlEncode(Convert.ToString(drBC["#STSO"])); 
+                    this.lblMaterialPartNumber.Text = Server.HtmlEncode(Convert.ToString(drBC["#STDN"]));
+                    this.lblDeliveryDate.Text = Server.HtmlEncode(Convert.ToString(drBC["#STDT"]));
+                    this.lblMaterialsDescription.Text = Server.HtmlEncode(Convert.ToString(drBC["#STDS"])); 
+                    this.lblPurchaseOrderNo.Text = Server.HtmlEncode(Convert.ToString(drBC["#STPO"])); 
+                    this.lblManufacturingLocation.Text = Server.HtmlEncode(Convert.ToString(drBC["#STLO"]));
+                    this.lblCopperFoilSupplier.Text = Server.HtmlEncode(Convert.ToString(drBC["#VC"]));
+                    this.lblManufactureDate.Text = Server.HtmlEncode(Convert.ToString(drBC["#STPD"])); 
+                    this.lblGlassFabricSupplier.Text = Server.HtmlEncode(Convert.ToString(drBC["#VG"]));
                 }
                 drBC.Close();
             }
@@ -170,7 +170,7 @@ public class CoA_Laminate_Form : System.Web.UI.Page
                 {
                     LotNo += ", ";
                 }
-                LotNo += dr["T$CAD1"].ToString();
+                LotNo += Server.HtmlEncode(dr["T$CAD1"].ToString());
                 Qty += Convert.ToInt32(dr["Qty"]);
             }
             dr.Close();
@@ -376,12 +376,13 @@ public class CoA_Laminate_Form : System.Web.UI.Page
         for (int i = 0; i < imdar.Length; i++)
         {
             string[] bb = imdar[i].Split('^');
-            ss = IsNumeric(bb[1]);
+            ss = bb.Length > 1 ? IsNumeric(bb[1]) : string.Empty;
             if (cc != string.Empty)
             {
                 cc += ", ";
             }
-            cc += bb[0] + bb[1].Replace(ss, "<sup>" + ss + "</sup>");
+            // An element with no ^, or no digits after it, is shown as it is.
+            cc += ss == string.Empty ? imdar[i] : bb[0] + bb[1].Replace(ss, "<sup>" + ss + "</sup>");
         }
         }
         else

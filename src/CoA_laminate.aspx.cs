@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Configuration;
+using System.Web;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -109,7 +110,7 @@ public class CoA_laminate : System.Web.UI.Page
                 string vendor = row["Vendor"].ToString().Trim();
 
                 ImageButton ibtn_modify=(ImageButton)e.Row.Controls[0].FindControl("ImgbtnModify");
-                ibtn_modify.Attributes["onclick"] = "return __doViewLaminateCoA('" + item + "','" + version + "','" + UPRN + "','" + vendor + "');";
+                ibtn_modify.Attributes["onclick"] = "return __doViewLaminateCoA('" + HttpUtility.JavaScriptStringEncode(item) + "','" + HttpUtility.JavaScriptStringEncode(version) + "','" + HttpUtility.JavaScriptStringEncode(UPRN) + "','" + HttpUtility.JavaScriptStringEncode(vendor) + "');";
             }
         }
     }

@@ -141,18 +141,18 @@ public class CoA_prepreg_Form : Page
                 SqlDataReader sdr = sqlDB.ExecuteReader(ref cmd);
                 if (sdr.Read())
                 {
-                    // Only the supplier name is HTML-encoded because it comes from the query
-                    // string; the other header labels take database values as they are.
+                    // The supplier name comes from the query string, the other header labels from
+                    // the database; all are HTML-encoded.
                     lblSupplier.Text = HttpUtility.HtmlEncode(Vendor);
-                    lblManufacturer.Text = Convert.ToString(sdr["#STVD"]);
-                    lblReportNumber.Text = Convert.ToString(sdr["#STSO"]);
-                    lblMaterialPartNumber.Text = Convert.ToString(sdr["#STDN"]);
-                    lblDeliveryDate.Text = Convert.ToString(sdr["#STDT"]);
-                    lblMaterialsDescription.Text = Convert.ToString(sdr["#STDS"]);
-                    lblPurchaseOrderNo.Text = Convert.ToString(sdr["#STPO"]);
-                    lblManufacturingLocation.Text = Convert.ToString(sdr["#STLO"]);
-                    lblManufactureDate.Text = Convert.ToString(sdr["#STPD"]);
-                    lblGlassFabricSupplier.Text = Convert.ToString(sdr["#VG"]);
+                    lblManufacturer.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STVD"]));
+                    lblReportNumber.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STSO"]));
+                    lblMaterialPartNumber.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STDN"]));
+                    lblDeliveryDate.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STDT"]));
+                    lblMaterialsDescription.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STDS"]));
+                    lblPurchaseOrderNo.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STPO"]));
+                    lblManufacturingLocation.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STLO"]));
+                    lblManufactureDate.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#STPD"]));
+                    lblGlassFabricSupplier.Text = HttpUtility.HtmlEncode(Convert.ToString(sdr["#VG"]));
                 }
                 sdr.Close();
             }
@@ -183,7 +183,7 @@ public class CoA_prepreg_Form : Page
                 {
                     lot += ", ";
                 }
-                lot += sdr1["T$CAD1"].ToString();
+                lot += HttpUtility.HtmlEncode(sdr1["T$CAD1"].ToString());
                 Quantity += Convert.ToInt32(sdr1["Qty"]);
             }
             sdr1.Close();

@@ -101,6 +101,7 @@ public class menu : System.Web.UI.UserControl
                 {
                     li.Selected = true;
                     li.Attributes.Add("style", "color:red");
+                    found = true;
                     break;
                 }
             }

@@ -66,18 +66,22 @@ public class upload : System.Web.UI.Page
     }
     /// <summary>
     /// Truncates the whole selected table and then runs the normal upload, so the pasted rows
-    /// replace the old contents.
+    /// replace the old contents. The table is kept when the rows fail the upload's checks.
     /// </summary>
     protected void bnt_delete_Click(object sender, EventArgs e)
     {
         string tableName = table.SelectedValue;
-        using (SqlDB sqldb = new SqlDB(ConfigurationManager.ConnectionStrings["AISConn"].ToString()))
+        string[] lines = tableContent.Text.Trim().Split('\n');
+        if (lines.Length > 1 && lines[0].Split('\t').Length >= getColNum())
         {
-            SqlCommand cmd = new SqlCommand();
-            cmd.CommandText = "truncate table " + quoteName(tableName);
-            cmd.CommandType = CommandType.Text;
-            sqldb.execSqlWithCmd(ref cmd);
-            cmd.Dispose();
+            using (SqlDB sqldb = new SqlDB(ConfigurationManager.ConnectionStrings["AISConn"].ToString()))
+            {
+                SqlCommand cmd = new SqlCommand();
+                cmd.CommandText = "truncate table " + quoteName(tableName);
+                cmd.CommandType = CommandType.Text;
+                sqldb.execSqlWithCmd(ref cmd);
+                cmd.Dispose();
+            }
         }
         uploadClicked();
     }
@@ -94,7 +98,7 @@ public class upload : System.Web.UI.Page
     {
         if (tableContent.Text.Trim() != "")
         {
-            string[] lines = tableContent.Text.Trim().Split('\n');
+            string[] lines = tableContent.Text.Trim().Replace("\r\n", "\n").Split('\n');
             // Cleared before the checks so that afterwards the box holds only the result or error
             // message.
             tableContent.Text = "";
@@ -139,18 +143,17 @@ public class upload : System.Web.UI.Page
         foreach (string s in lines)
         {
             DataRow dr = dt1.NewRow();
-            // Lines come from splitting on '\n' only, so a Windows line break leaves '\r' on the
-            // last column of each line.
             string[] cols = s.Split('\t');
             int colLength = cols.Length - 1;
             for (int i = 0; i < dt1.Columns.Count; i++)
             {
                 // Columns missing from a short line are filled with empty strings. Example: 3 tab
-                // fields for a 5-column table gives colLength 2, so columns 3 and 4 get "".
+                // fields for a 5-column table gives colLength 2, so columns 3 and 4 get "". An
+                // empty value in a column that isn't text is stored as null.
                 string colVal = (i > colLength) ? "" : cols[i];
                 // Every value is cut to 100 characters whatever the column's real size.
                 if (colVal.Length > 100) colVal = colVal.Substring(0, 100);
-                dr[dt1.Columns[i].ColumnName] = colVal;
+                dr[dt1.Columns[i].ColumnName] = (colVal == "" && dt1.Columns[i].DataType != typeof(string)) ? (object)DBNull.Value : colVal;
             }
             dt1.Rows.Add(dr);
             // Update is called after each added row, sending one insert per line; rows already

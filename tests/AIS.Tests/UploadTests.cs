@@ -6,7 +6,7 @@ namespace AIS.Tests;
 [Collection("laminate")]
 public class UploadTests : IDisposable
 {
-    static string Line(string item) => string.Join("\t", new[] { item, "up", "UpVendor" }.Concat(Enumerable.Repeat("x", 19)));
+    static string Line(string item) => string.Join("\t", new[] { item, "up", "UpVendor" }.Concat(Enumerable.Repeat("x", 18)).Append("Y"));
 
     static Site ChooseLaminate()
     {
@@ -20,9 +20,10 @@ public class UploadTests : IDisposable
     {
         var site = ChooseLaminate();
         Assert.Contains("<td>Part Number</td>", site.Html);
-        site.PostBack("bnt_upload", new() { ["tableContent"] = Line("U1") + "\n" + Line("U2") });
+        // A browser sends the box's line breaks as \r\n.
+        site.PostBack("bnt_upload", new() { ["tableContent"] = Line("U1") + "\r\n" + Line("U2") });
         Assert.Contains("2 records uploaded", site.Html);
-        Assert.Equal(2, new Site().Search("laminate.aspx", new() { ["vendor"] = "UpVendor" }).Count);
+        Assert.Equal(2, new Site().Search("laminate.aspx", new() { ["vendor"] = "UpVendor", ["Iu2fCheckBox"] = "on" }, exact: true).Count);
         Assert.Contains("Page 1 of 2", site.Get("laminate.aspx"));
 
         site = ChooseLaminate();
@@ -32,11 +33,12 @@ public class UploadTests : IDisposable
     }
 
     [Fact]
-    public void ShortFirstLineIsRefused()
+    public void ShortFirstLineIsRefusedAndTheOldRowsKept()
     {
         var site = ChooseLaminate();
-        site.PostBack("bnt_upload", new() { ["tableContent"] = "A\tB\n" + Line("U5") });
+        site.PostBack("bnt_delete", new() { ["tableContent"] = "A\tB\n" + Line("U5") });
         Assert.Contains("Columns number not matched.", site.Html);
+        Assert.Contains("Page 1 of 2", site.Get("laminate.aspx"));
     }
 
     public void Dispose()
